@@ -7,6 +7,7 @@ using System.Threading;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 using Microsoft.Win32;
 using PackageState = Microsoft.Tools.WindowsInstallerXml.Bootstrapper.PackageState;
+using ErrorEventArgs = Microsoft.Tools.WindowsInstallerXml.Bootstrapper.ErrorEventArgs;
 
 namespace Setup.ExternalUI
 {

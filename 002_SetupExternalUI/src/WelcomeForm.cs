@@ -28,6 +28,18 @@ namespace Setup.ExternalUI
             cancelBtn.Text = ResourceCulture.Localize("[STR_BUTTON_CANCEL]");
         }
 
+        private void WelcomeForm_Load(object sender, EventArgs e)
+        {
+            var setup = ShellForm.Setup;
+
+            try {
+                string utl = setup.HTML_CALNOREN_WELCOME_PAGE_URL + "?" + setup.HTML_URL_LANG_PARAM + "=" + setup.GetNsiLangCode();
+                webBrowser.DocumentCompleted += WebBrowser_DocumentCompleted;
+                webBrowser.Navigate(utl);
+                ((SHDocVw.WebBrowser)webBrowser.ActiveXInstance).NewWindow3 += WebBrowser_NewWindow3;
+            } catch { };
+        }
+
         private void installBtn_Click(object sender, EventArgs e)
         {
             Reporting.TrackAsync("install_begin", null);
