@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 
+[assembly: BootstrapperApplication(typeof(Setup.ExternalUI.ManagedBA))]
+
 namespace Setup.ExternalUI
 {
     public class ManagedBA : BootstrapperApplication

@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using Setup.ExternalUI;
+using Xunit;
+
+public class SetupTests
+{
+    static bool ProductKeyExists()
+    {
+        using (RegistryKey key = Registry.LocalMachine.OpenSubKey(SetupRun.ProductKey)) {
+            return key != null;
+        }
+    }
+
+    static SetupRun QuietInstall()
+    {
+        SetupRun run = SetupRun.Start("/quiet");
+        Assert.Equal(0, run.Exit());
+        return run;
+    }
+
+    static void WriteKey(string path, string name = null, string value = null)
+    {
+        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(path)) {
+            if (name != null) {
+                key.SetValue(name, value);
+            }
+            key.Flush();
+        }
+    }
+
+    [Fact]
+    public void FullInstallShowsWelcomeProgressAndExitThenFinishStartsTheTray()
+    {
+        SetupRun run = SetupRun.Start();
+        run.WaitFor("WelcomeForm", "installBtn");
+        Assert.Contains("ProgressForm", run.WaitFor("setupStatusLbl=Writing system registry values"));
+        string exit = run.WaitFor("ExitForm");
+        Assert.Contains("errorStatusLbl=\r\n", exit.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+        Assert.True(ProductKeyExists());
+        run.WaitFor("ExitForm", "finishBtn");
+        Assert.Equal(0, run.Exit());
+        for (int i = 0; i < 50 && run.TrayLog == ""; i++) System.Threading.Thread.Sleep(100);
+        Assert.Equal("-nolaunchurl\n", run.TrayLog);
+    }
+
+    [Fact]
+    public void MaintenanceScreenUninstallsAnInstalledProduct()
+    {
+        SetupRun installed = QuietInstall();
+        var run = new SetupRun(installed.InstallFolder);
+        string seen = run.WaitFor("MaintenanceForm", "uninstallBtn");
+        Assert.DoesNotContain("WelcomeForm", seen);
+        run.WaitFor("ProgressForm");
+        run.WaitFor("ExitForm", "finishBtn");
+        Assert.Equal(0, run.Exit());
+        Assert.False(ProductKeyExists());
+        Assert.Equal("", run.TrayLog);
+    }
+
+    [Fact]
+    public void UninstallRunsTheSurveyWhichMayCancel()
+    {
+        SetupRun installed = QuietInstall();
+        try {
+            Environment.SetEnvironmentVariable("HSSCP_EXIT_CODE", "10");
+            var cancelled = new SetupRun(installed.InstallFolder, "/uninstall");
+            Assert.Equal(0, cancelled.Exit());
+            Assert.Equal("-uninst -instpath " + installed.InstallFolder + "\n", cancelled.TrayLog);
+            Assert.True(ProductKeyExists());
+
+            Environment.SetEnvironmentVariable("HSSCP_EXIT_CODE", "0");
+            var run = new SetupRun(installed.InstallFolder, "/uninstall");
+            run.WaitFor("MaintenanceForm", "cancelBtn");
+            Assert.Equal(0, run.Exit());
+            Assert.Equal(2, run.TrayLog.Split('\n').Length - 1);
+        } finally {
+            Environment.SetEnvironmentVariable("HSSCP_EXIT_CODE", null);
+        }
+    }
+
+    [Fact]
+    public void QuietInstallAndUninstallShowNoScreens()
+    {
+        SetupRun installed = QuietInstall();
+        Assert.True(ProductKeyExists());
+        Assert.True(File.Exists(Path.Combine(installed.InstallFolder, "bin", Defs.TRAY_EXE)));
+        var run = new SetupRun(installed.InstallFolder, "/quiet", "/uninstall");
+        Assert.Equal(0, run.Exit());
+        Assert.False(ProductKeyExists());
+        Assert.False(File.Exists(Path.Combine(installed.InstallFolder, "bin", Defs.TRAY_EXE)));
+    }
+
+    [Fact]
+    public void FailingInstallShowsTheEngineErrorAndTheExitScreenItsText()
+    {
+        string file = Path.Combine(SetupRun.Sandbox, "a-file");
+        Directory.CreateDirectory(SetupRun.Sandbox);
+        File.WriteAllText(file, "");
+        SetupRun.Clean();
+        var run = new SetupRun(Path.Combine(file, "folder"));
+        run.WaitFor("WelcomeForm", "installBtn");
+        string box = run.WaitFor("MessageBoxForm", "OK");
+        Assert.Contains("MessageBoxForm: ", box);
+        string exit = run.WaitFor("ExitForm");
+        Assert.DoesNotMatch("errorStatusLbl=\r?\n", exit);
+        run.WaitFor("ExitForm", "finishBtn");
+        Assert.Equal(0, run.Exit());
+        Assert.False(ProductKeyExists());
+    }
+
+    [Fact]
+    public void SameVersionUnderAnotherBundleStopsButAnOlderOneInstalls()
+    {
+        SetupRun.Clean();
+        string other = Burn.BurnEngine.UninstallKey + Guid.NewGuid().ToString("B");
+        WriteKey(other, "BundleUpgradeCode", Burn.BurnEngine.UpgradeCode);
+        WriteKey(other, "BundleVersion", NsiDefs.PRODUCT_VERSION + "." + NsiDefs.VERSION_BUILD);
+        var run = new SetupRun(Path.Combine(SetupRun.Sandbox, "same"));
+        Assert.DoesNotContain("ShellForm", run.WaitFor("MessageBoxForm", "OK"));
+        Assert.Equal(0, run.Exit());
+
+        WriteKey(other, "BundleVersion", "1.0.0.0");
+        run = new SetupRun(Path.Combine(SetupRun.Sandbox, "older"));
+        run.WaitFor("WelcomeForm", "cancelBtn");
+        Assert.Equal(0, run.Exit());
+    }
+
+    [Fact]
+    public void OtherEditionStopsAndAnOldCopyAsksFirst()
+    {
+        SetupRun.Clean();
+        WriteKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + NsiDefs.PRODUCT_LABEL_EXPAT);
+        var run = new SetupRun(Path.Combine(SetupRun.Sandbox, "other"));
+        run.WaitFor("MessageBoxForm", "OK");
+        Assert.Equal(0, run.Exit());
+
+        Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + NsiDefs.PRODUCT_LABEL_EXPAT);
+        WriteKey(Defs.INSTALL_SUB_KEY);
+        run = new SetupRun(Path.Combine(SetupRun.Sandbox, "old"));
+        run.WaitFor("MessageBoxForm", "No");
+        Assert.Equal(0, run.Exit());
+        Assert.False(ProductKeyExists());
+    }
+}
