@@ -145,4 +145,38 @@ public class SetupTests
         Assert.Equal(0, run.Exit());
         Assert.False(ProductKeyExists());
     }
+
+    [Fact]
+    public void LanguageComesFromTheInstalledProductOrTheWelcomePageList()
+    {
+        SetupRun.Clean();
+        var run = new SetupRun(Path.Combine(SetupRun.Sandbox, "english"));
+        Assert.Contains("cancelBtn=Cancel", run.WaitFor("installBtn=Install"));
+        Burn.Program.Domain.DoCallBack(ChooseFrench);
+        run.WaitFor("installBtn=Installer", "cancelBtn");
+        Assert.Equal(0, run.Exit());
+
+        string product = @"SOFTWARE\" + NsiDefs.PRODUCT_LABEL;
+        using (RegistryKey fx = Registry.CurrentUser.CreateSubKey(product + @"\Fx")) {
+            fx.SetValue("Localization", "fr-FR");
+            fx.Flush();
+        }
+        try {
+            run = new SetupRun(Path.Combine(SetupRun.Sandbox, "french"));
+            Assert.Contains("cancelBtn=Annuler", run.WaitFor("installBtn=Installer", "cancelBtn"));
+            Assert.Equal(0, run.Exit());
+        } finally {
+            Registry.CurrentUser.DeleteSubKeyTree(product);
+        }
+    }
+
+    /// <summary>Runs in the setup's AppDomain and does what choosing French in the welcome page's list does.</summary>
+    static void ChooseFrench()
+    {
+        var shell = Application.OpenForms.OfType<ShellForm>().Single();
+        shell.Invoke((Action)(() => {
+            shell.Setup.SetNsiLangCode("fre");
+            shell.ShowSubFormAsync(new WelcomeForm());
+        }));
+    }
 }

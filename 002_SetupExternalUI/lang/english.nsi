@@ -1,0 +1,6 @@
+LangString	STR_BUTTON_INSTALL	${LANG_ENGLISH}	"Install"
+LangString	STR_BUTTON_CANCEL	${LANG_ENGLISH}	"Cancel"
+LangString	STR_BUTTON_UNINSTALL	${LANG_ENGLISH}	"Uninstall"
+LangString	STR_BUTTON_FINISH	${LANG_ENGLISH}	"Finish"
+LangString	STR_UNINSTALL_OTHER_CALNOREN	${LANG_ENGLISH}	"[InstalledProdName] is installed. Please uninstall it before you install [ProductName]."
+LangString	STR_UPDATE_WARNING	${LANG_ENGLISH}	"[InstalledProdName] is already installed. Do you want to update it to [ProductName]?"

@@ -1,0 +1,6 @@
+LangString	STR_BUTTON_INSTALL	${LANG_FRENCH}	"Installer"
+LangString	STR_BUTTON_CANCEL	${LANG_FRENCH}	"Annuler"
+LangString	STR_BUTTON_UNINSTALL	${LANG_FRENCH}	"Désinstaller"
+LangString	STR_BUTTON_FINISH	${LANG_FRENCH}	"Terminer"
+LangString	STR_UNINSTALL_OTHER_CALNOREN	${LANG_FRENCH}	"[InstalledProdName] est installé. Veuillez le désinstaller avant d'installer [ProductName]."
+LangString	STR_UPDATE_WARNING	${LANG_FRENCH}	"[InstalledProdName] est déjà installé. Voulez-vous le mettre à jour vers [ProductName] ?"
