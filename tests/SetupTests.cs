@@ -39,7 +39,7 @@ public class SetupTests
         run.WaitFor("WelcomeForm", "installBtn");
         Assert.Contains("ProgressForm", run.WaitFor("setupStatusLbl=Writing system registry values"));
         string exit = run.WaitFor("ExitForm");
-        Assert.Contains("errorStatusLbl=\r\n", exit.Replace("\r\n", "\n").Replace("\n", "\r\n"));
+        Assert.Matches("errorStatusLbl=\r?\n", exit);
         Assert.True(ProductKeyExists());
         run.WaitFor("ExitForm", "finishBtn");
         Assert.Equal(0, run.Exit());
@@ -104,7 +104,9 @@ public class SetupTests
         var run = new SetupRun(Path.Combine(file, "folder"));
         run.WaitFor("WelcomeForm", "installBtn");
         string box = run.WaitFor("MessageBoxForm", "OK");
+        // The engine's error message names the file that stands where the folder would be.
         Assert.Contains("MessageBoxForm: ", box);
+        Assert.Contains(file, box);
         string exit = run.WaitFor("ExitForm");
         Assert.DoesNotMatch("errorStatusLbl=\r?\n", exit);
         run.WaitFor("ExitForm", "finishBtn");
