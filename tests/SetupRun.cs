@@ -57,22 +57,14 @@ sealed class SetupRun
             AppDomain domain = Burn.Program.Domain;
             if (domain != null) {
                 try {
-                    domain.SetData("click", null);
-                    domain.DoCallBack(Look);
-                    seen = (string)domain.GetData("seen");
+                    seen = Ask(domain, null);
                     if (seen.Contains(text)) {
-                        if (click == null) {
-                            return seen;
-                        }
                         // A button that can't be selected yet ignores the click: click until the form is gone.
                         string shown = seen;
-                        while (seen.Contains(text) && tries++ < 300) {
-                            domain.SetData("click", click);
-                            domain.DoCallBack(Look);
+                        while (click != null && seen.Contains(text) && tries++ < 300) {
+                            Ask(domain, click);
                             Thread.Sleep(100);
-                            domain.SetData("click", null);
-                            domain.DoCallBack(Look);
-                            seen = (string)domain.GetData("seen");
+                            seen = Ask(domain, null);
                         }
                         return shown;
                     }
@@ -81,6 +73,14 @@ sealed class SetupRun
             Thread.Sleep(100);
         }
         throw new TimeoutException("no " + text + " in: " + seen + File.ReadAllText(Path.Combine(Sandbox, "setup.log")));
+    }
+
+    /// <summary>Looks at the forms in the setup's AppDomain, clicking the button named, and returns what they show.</summary>
+    static string Ask(AppDomain domain, string click)
+    {
+        domain.SetData("click", click);
+        domain.DoCallBack(Look);
+        return (string)domain.GetData("seen");
     }
 
     public int Exit()

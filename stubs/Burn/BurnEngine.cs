@@ -6,6 +6,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
@@ -196,18 +197,21 @@ namespace Burn
             });
         }
 
-        string Payload
+        static readonly string Payload = Path.Combine(Path.GetDirectoryName(typeof(BurnEngine).Assembly.Location), "payload");
+
+        /// <summary>The package payload's files, relative to the payload folder and to InstallFolder.</summary>
+        static IEnumerable<string> PayloadFiles()
         {
-            get { return Path.Combine(Path.GetDirectoryName(typeof(BurnEngine).Assembly.Location), "payload"); }
+            return Directory.GetFiles(Payload, "*", SearchOption.AllDirectories).Select(file => file.Substring(Payload.Length + 1));
         }
 
         void Install()
         {
             string folder = this["InstallFolder"];
-            foreach (string file in Directory.GetFiles(Payload, "*", SearchOption.AllDirectories)) {
-                string target = Path.Combine(folder, file.Substring(Payload.Length + 1));
+            foreach (string file in PayloadFiles()) {
+                string target = Path.Combine(folder, file);
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
-                File.Copy(file, target, true);
+                File.Copy(Path.Combine(Payload, file), target, true);
             }
             using (RegistryKey machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32))
             using (RegistryKey product = machine.CreateSubKey(ProductKey)) {
@@ -227,8 +231,8 @@ namespace Burn
         void Uninstall()
         {
             string folder = this["InstallFolder"];
-            foreach (string file in Directory.GetFiles(Payload, "*", SearchOption.AllDirectories)) {
-                File.Delete(Path.Combine(folder, file.Substring(Payload.Length + 1)));
+            foreach (string file in PayloadFiles()) {
+                File.Delete(Path.Combine(folder, file));
             }
             using (RegistryKey machine = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry32)) {
                 machine.DeleteSubKeyTree(ProductKey, false);
