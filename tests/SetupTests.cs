@@ -37,6 +37,9 @@ public class SetupTests
     {
         SetupRun run = SetupRun.Start();
         run.WaitFor("WelcomeForm", "installBtn");
+        run.WaitFor("ProgressForm");
+        // The shell's close box while the progress screen shows leaves setup open.
+        Burn.Program.Domain.DoCallBack(CloseShell);
         Assert.Contains("ProgressForm", run.WaitFor("setupStatusLbl=Writing system registry values"));
         string exit = run.WaitFor("ExitForm");
         Assert.Matches("errorStatusLbl=\r?\n", exit);
@@ -165,11 +168,19 @@ public class SetupTests
         }
         try {
             run = new SetupRun(Path.Combine(SetupRun.Sandbox, "french"));
-            Assert.Contains("cancelBtn=Annuler", run.WaitFor("installBtn=Installer", "cancelBtn"));
+            Assert.Contains("cancelBtn=Annuler", run.WaitFor("installBtn=Installer", "installBtn"));
+            run.WaitFor("finishBtn=Terminer", "finishBtn");
             Assert.Equal(0, run.Exit());
         } finally {
             Registry.CurrentUser.DeleteSubKeyTree(product);
         }
+    }
+
+    /// <summary>Runs in the setup's AppDomain and closes the shell on its UI thread, as its close box does.</summary>
+    static void CloseShell()
+    {
+        var shell = Application.OpenForms.OfType<ShellForm>().Single();
+        shell.Invoke((Action)shell.Close);
     }
 
     /// <summary>Runs in the setup's AppDomain and does what choosing French in the welcome page's list does.</summary>

@@ -20,6 +20,8 @@ namespace Burn
             string folder = Path.GetDirectoryName(typeof(Program).Assembly.Location);
             var setup = new AppDomainSetup { ApplicationBase = folder, ConfigurationFile = Path.Combine(folder, "BootstrapperCore.config") };
             Domain = AppDomain.CreateDomain("BootstrapperApplication", null, setup);
+            // The real host's domain has no target framework, so the UI culture does not flow into Control.Invoke.
+            Domain.DoCallBack(() => AppContext.SetSwitch("Switch.System.Globalization.NoAsyncCurrentCulture", true));
             Type factoryType = typeof(BootstrapperApplicationFactory);
             var factory = (IBootstrapperApplicationFactory)Domain.CreateInstanceAndUnwrap(factoryType.Assembly.FullName, factoryType.FullName);
             Command command = engine.Command;
