@@ -3,7 +3,6 @@
 // engine's loop on its main thread until the application quits.
 using System;
 using System.IO;
-using System.Reflection;
 using System.Runtime.Remoting.Lifetime;
 using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 
