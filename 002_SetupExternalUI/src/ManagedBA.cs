@@ -9,8 +9,8 @@ namespace Setup.ExternalUI
     public class ManagedBA : BootstrapperApplication
     {
         /// <summary>
-        /// Both paths return before the engine is told to quit, and the exit code passed here is
-        /// always 0.
+        /// Both paths return before the engine is told to quit, with the setup's error code as the
+        /// exit code.
         /// </summary>
         protected override void Run()
         {
@@ -21,7 +21,7 @@ namespace Setup.ExternalUI
             else {
                 RunSilent(setup);
             }
-            Engine.Quit(0);
+            Engine.Quit(setup.ErrorCode);
         }
 
         private void RunUiFull(ProductSetup setup)
