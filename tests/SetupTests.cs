@@ -113,8 +113,16 @@ public class SetupTests
         string exit = run.WaitFor("ExitForm");
         Assert.DoesNotMatch("errorStatusLbl=\r?\n", exit);
         run.WaitFor("ExitForm", "finishBtn");
-        Assert.Equal(0, run.Exit());
+        Assert.NotEqual(0, run.Exit());
         Assert.False(ProductKeyExists());
+
+        // A plan that fails leaves setup no longer busy: its window closes, and the exit code tells the failure.
+        run = SetupRun.Start();
+        run.WaitFor("WelcomeForm");
+        Burn.Program.Domain.DoCallBack(FailPlan);
+        run.WaitFor("WelcomeForm", "installBtn");
+        Burn.Program.Domain.DoCallBack(CloseShell);
+        Assert.Equal(unchecked((int)0x80070642), run.Exit());
     }
 
     [Fact]
@@ -126,7 +134,7 @@ public class SetupTests
         WriteKey(other, "BundleVersion", NsiDefs.PRODUCT_VERSION + "." + NsiDefs.VERSION_BUILD);
         var run = new SetupRun(Path.Combine(SetupRun.Sandbox, "same"));
         Assert.DoesNotContain("ShellForm", run.WaitFor("MessageBoxForm", "OK"));
-        Assert.Equal(0, run.Exit());
+        Assert.Equal(-1, run.Exit());
 
         WriteKey(other, "BundleVersion", "1.0.0.0");
         run = new SetupRun(Path.Combine(SetupRun.Sandbox, "older"));
@@ -181,6 +189,12 @@ public class SetupTests
     {
         var shell = Application.OpenForms.OfType<ShellForm>().Single();
         shell.Invoke((Action)shell.Close);
+    }
+
+    /// <summary>Runs in the setup's AppDomain and has the engine's plan fail, as a cancelled plan does.</summary>
+    static void FailPlan()
+    {
+        Application.OpenForms.OfType<ShellForm>().Single().Setup.Bootstrapper.PlanBegin += (sender, e) => e.Result = Microsoft.Tools.WindowsInstallerXml.Bootstrapper.Result.Cancel;
     }
 
     /// <summary>Runs in the setup's AppDomain and does what choosing French in the welcome page's list does.</summary>

@@ -361,6 +361,12 @@ namespace Setup.ExternalUI
             {
                 Bootstrapper.Engine.Apply(IntPtr.Zero);
             }
+            else
+            {
+                // The failed plan completes as a failed apply does, so busy is cleared, the exit
+                // form shows the error and WaitUntilDone returns.
+                ((IBootstrapperApplication)Bootstrapper).OnApplyComplete(e.Status, ApplyRestart.None);
+            }
         }
 
         void Bootstrapper_DetectComplete(object sender, DetectCompleteEventArgs e)
