@@ -106,9 +106,9 @@ namespace Setup.ExternalUI
                 byte[] bytes = Encoding.UTF8.GetBytes(postData);
                 cloudfrontReportingUri.ContentType = "application/x-www-form-urlencoded";
                 cloudfrontReportingUri.ContentLength = bytes.Length;
-                var postStream = cloudfrontReportingUri.GetRequestStream();
-                postStream.Write(bytes, 0, bytes.Length);
-                postStream.Close();
+                using (var postStream = cloudfrontReportingUri.GetRequestStream()) {
+                    postStream.Write(bytes, 0, bytes.Length);
+                }
                 var postResponse = cloudfrontReportingUri.GetResponse();
                 // Any status other than 200, or any exception, counts as failure.
                 ok = ((HttpWebResponse)postResponse).StatusCode == HttpStatusCode.OK;
