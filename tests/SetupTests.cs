@@ -122,7 +122,7 @@ public class SetupTests
         Burn.Program.Domain.DoCallBack(FailPlan);
         run.WaitFor("WelcomeForm", "installBtn");
         Burn.Program.Domain.DoCallBack(CloseShell);
-        Assert.Equal(unchecked((int)0x80070642), run.Exit());
+        Assert.Equal(Burn.BurnEngine.E_USEREXIT, run.Exit());
     }
 
     [Fact]

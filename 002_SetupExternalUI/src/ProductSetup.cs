@@ -363,8 +363,8 @@ namespace Setup.ExternalUI
             }
             else
             {
-                // The failed plan completes as a failed apply does, so busy is cleared, the exit
-                // form shows the error and WaitUntilDone returns.
+                // The failed plan completes as a failed apply does, so busy is cleared, the error
+                // is recorded and WaitUntilDone returns.
                 ((IBootstrapperApplication)Bootstrapper).OnApplyComplete(e.Status, ApplyRestart.None);
             }
         }

@@ -18,7 +18,7 @@ namespace Burn
     {
         const int E_NOTFOUND = unchecked((int)0x80070490);
         const int E_MOREDATA = unchecked((int)0x800700EA);
-        const int E_USEREXIT = unchecked((int)0x80070642);
+        internal const int E_USEREXIT = unchecked((int)0x80070642);
         internal const string BundleId = "{5D0E6F5B-51C4-4B8D-9E0C-0B5C3E2A6F11}";
         internal const string UpgradeCode = "{0C9B8A55-2E51-4E43-8B1A-7A0D4F3C2E90}";
         internal const string UninstallKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\";
