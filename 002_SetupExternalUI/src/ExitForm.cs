@@ -42,12 +42,12 @@ namespace Setup.ExternalUI
 
             try {
                 if (setup.IsInstallMode) {
-                    string utl = setup.HTML_CALNOREN_FINISH_PAGE_URL + "?" + setup.HTML_URL_LANG_PARAM + "=" + setup.GetNsiLangCode();
-                    webBrowser.Navigate(utl);
+                    string url = setup.HTML_CALNOREN_FINISH_PAGE_URL + "?" + setup.HTML_URL_LANG_PARAM + "=" + setup.GetNsiLangCode();
+                    webBrowser.Navigate(url);
                 }
                 else {
-                    string utl = setup.HTML_UN_PROGRESS_PAGE_URL + "?" + setup.HTML_URL_LANG_PARAM + "=" + setup.GetNsiLangCode();
-                    webBrowser.Navigate(utl);
+                    string url = setup.HTML_UN_PROGRESS_PAGE_URL + "?" + setup.HTML_URL_LANG_PARAM + "=" + setup.GetNsiLangCode();
+                    webBrowser.Navigate(url);
                 }
             } catch { };
 
@@ -85,7 +85,7 @@ namespace Setup.ExternalUI
         /// <summary>
         /// Opens the bundle log with its associated program. Failures are ignored.
         /// </summary>
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void linkLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             try {
                 var path = ShellForm.Setup.Bootstrapper.Engine.StringVariables["WixBundleLog"];
@@ -133,7 +133,7 @@ namespace Setup.ExternalUI
             this.linkLabel.TabIndex = 10;
             this.linkLabel.TabStop = true;
             this.linkLabel.Text = "Log";
-            this.linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.linkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel_LinkClicked);
             // 
             // errorStatusLbl
             // 

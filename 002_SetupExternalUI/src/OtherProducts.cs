@@ -11,7 +11,7 @@ namespace Setup.ExternalUI
         /// Returns true when installation must stop. Exceptions are swallowed, and the install then
         /// continues.
         /// </summary>
-        public static bool CheckOtherProductsInstalled(ProductSetup session, bool isSilent)
+        public static bool CheckOtherProductsInstalled(ProductSetup setup, bool isSilent)
         {
             try {
                 string installedProdName = GetInstalledProductName();

@@ -41,8 +41,8 @@ namespace Setup.ExternalUI
                 // in the query string.
                 var urlAnchorParams = setup.HTML_URL_LANG_PARAM + "=" + setup.GetNsiLangCode();
 
-                string filePath = setup.HTML_CALNOREN_PROGRESS_OFFLINE_PAGE_URL + "#" + urlAnchorParams;
-                webBrowser.Navigate(filePath);
+                string progressPageUrl = setup.HTML_CALNOREN_PROGRESS_OFFLINE_PAGE_URL + "#" + urlAnchorParams;
+                webBrowser.Navigate(progressPageUrl);
             }
             else
             {

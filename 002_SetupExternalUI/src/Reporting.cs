@@ -101,15 +101,15 @@ namespace Setup.ExternalUI
         {
             bool ok = false;
             try {
-                var cloudfrontReportingUri = WebRequest.Create(url);
-                cloudfrontReportingUri.Method = "POST";
+                var request = WebRequest.Create(url);
+                request.Method = "POST";
                 byte[] bytes = Encoding.UTF8.GetBytes(postData);
-                cloudfrontReportingUri.ContentType = "application/x-www-form-urlencoded";
-                cloudfrontReportingUri.ContentLength = bytes.Length;
-                using (var postStream = cloudfrontReportingUri.GetRequestStream()) {
+                request.ContentType = "application/x-www-form-urlencoded";
+                request.ContentLength = bytes.Length;
+                using (var postStream = request.GetRequestStream()) {
                     postStream.Write(bytes, 0, bytes.Length);
                 }
-                var postResponse = cloudfrontReportingUri.GetResponse();
+                var postResponse = request.GetResponse();
                 // Any status other than 200, or any exception, counts as failure.
                 ok = ((HttpWebResponse)postResponse).StatusCode == HttpStatusCode.OK;
                 postResponse.Close();

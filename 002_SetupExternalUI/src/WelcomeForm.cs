@@ -33,9 +33,9 @@ namespace Setup.ExternalUI
             var setup = ShellForm.Setup;
 
             try {
-                string utl = setup.HTML_CALNOREN_WELCOME_PAGE_URL + "?" + setup.HTML_URL_LANG_PARAM + "=" + setup.GetNsiLangCode();
+                string url = setup.HTML_CALNOREN_WELCOME_PAGE_URL + "?" + setup.HTML_URL_LANG_PARAM + "=" + setup.GetNsiLangCode();
                 webBrowser.DocumentCompleted += WebBrowser_DocumentCompleted;
-                webBrowser.Navigate(utl);
+                webBrowser.Navigate(url);
                 ((SHDocVw.WebBrowser)webBrowser.ActiveXInstance).NewWindow3 += WebBrowser_NewWindow3;
             } catch { };
         }

@@ -48,7 +48,7 @@ namespace Setup
                     }
                 }
 
-                ClientTag tag1 = SplitClientTag(clientTag);
+                ClientTag tag = SplitClientTag(clientTag);
                 // The survey is skipped unless both values are present.
                 if (!string.IsNullOrEmpty(clientTag) && !string.IsNullOrEmpty(installPath)) {
                     string pathToTray = Path.Combine(installPath, "bin", "hsscp.exe");
