@@ -71,10 +71,9 @@ namespace Setup.ExternalUI
 
                 if (!string.IsNullOrEmpty(currentActionName))
                 {
-                    ShellForm.Setup.InUiThread.Invoke((Action)delegate
+                    ShellForm.Setup.InUiThread.Invoke(delegate
                     {
                             setupStatusLbl.Text = currentActionName;
-                            return;
                     }
                     );
                 }
@@ -93,12 +92,11 @@ namespace Setup.ExternalUI
             setup.Bootstrapper.ExecuteMsiMessage -= Bootstrapper_ExecuteMsiMessage;
 
             //Exit form
-            setup.InUiThread.Invoke((Action)delegate
+            setup.InUiThread.Invoke(delegate
                                                     {
                                                         // Queued so the swap that closes this form runs
                                                         // after this handler returns.
                                                         ShellForm.ShowSubFormAsync(new ExitForm());
-                                                        return;
                                                     }
             );
         }
@@ -109,7 +107,7 @@ namespace Setup.ExternalUI
         private void Bootstrapper_ExecuteProgress(object sender, ExecuteProgressEventArgs e)
         {
             ShellForm.Setup.InUiThread.Invoke(
-                (Action)delegate
+                delegate
                 {
                     // Zero and out-of-range values are skipped. The bar shows the smaller of
                     // overall and package progress, so overall 40 and progress 75 show 40.
@@ -117,8 +115,6 @@ namespace Setup.ExternalUI
                     {
                         progressBar.Value = Math.Min(e.OverallPercentage, e.ProgressPercentage);
                     }
-
-                    return;
                 }
             );
         }

@@ -42,7 +42,6 @@ namespace Setup.ExternalUI
                 (Action)delegate
                 {
                     ShowSubForm(form);
-                    return;
                 }
             );
         }
@@ -129,10 +128,9 @@ namespace Setup.ExternalUI
         private void Bootstrapper_Error(object sender, ErrorEventArgs e)
         {
             // The engine thread waits here until the user dismisses the message box.
-            Setup.InUiThread.Invoke((Action)delegate
+            Setup.InUiThread.Invoke(delegate
             {
                 MessageBox.Show(e.ErrorMessage, ResourceCulture.Localize("[DialogTitle]"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return;
             }
             );
         }
