@@ -150,7 +150,7 @@ namespace Setup.ExternalUI
 
             try
             {
-                ResourceCulture.SetString("ProductName", "Hotspot Shield 6.20.10");
+                ResourceCulture.SetString("ProductName", Defs.TITLE);
                 // DialogTitle holds the [ProductName] token, so ProductName is set just before it.
                 ResourceCulture.SetString("DialogTitle", "[ProductName] Setup");
             }

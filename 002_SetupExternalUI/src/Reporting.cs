@@ -38,7 +38,7 @@ namespace Setup.ExternalUI
             payload["action_category"] = "installer";
             payload["action_name"] = actionName;
             payload["af_hash"] = Calnoren.Shared.UserHash.Value;
-            payload["app_version"] = "6.20.10";
+            payload["app_version"] = NsiDefs.PRODUCT_VERSION;
 
             var postData = ToJson(new Dictionary<string, object>() { 
                 {"event", "win_action"}, 
