@@ -8,8 +8,8 @@ namespace Calnoren.Service.Management.Contract
     /// </summary>
     public class ConfigurableProperty
     {
-        public string Scope { get; set; } = default!;
-        public string Name { get; set; } = default!;
-        public object Value { get; set; } = default!;
+        public string Scope { get; set; }
+        public string Name { get; set; }
+        public object Value { get; set; }
     }
 }

@@ -6,19 +6,19 @@ namespace Calnoren.Service.Management.Contract
     /// </summary>
     public class CreditCardData
     {
-        public string Plan { get; set; } = default!;
-        public string Country { get; set; } = default!;
-        public string CardNumber { get; set; } = default!;
-        public string CardSecurityCode { get; set; } = default!;
-        public string ExpirationMonth { get; set; } = default!;
-        public string ExpirationYear { get; set; } = default!;
-        public string City { get; set; } = default!;
-        public string State { get; set; } = default!;
-        public string HolderName { get; set; } = default!;
-        public string PostalCode { get; set; } = default!;
-        public string Address { get; set; } = default!;
-        public int Platform { get; set; } = default!;
-        public string Email { get; set; } = default!;
-        public string SubmitUrl { get; set; } = default!;
+        public string Plan { get; set; }
+        public string Country { get; set; }
+        public string CardNumber { get; set; }
+        public string CardSecurityCode { get; set; }
+        public string ExpirationMonth { get; set; }
+        public string ExpirationYear { get; set; }
+        public string City { get; set; }
+        public string State { get; set; }
+        public string HolderName { get; set; }
+        public string PostalCode { get; set; }
+        public string Address { get; set; }
+        public int Platform { get; set; }
+        public string Email { get; set; }
+        public string SubmitUrl { get; set; }
     }
 }

@@ -8,6 +8,6 @@ namespace Calnoren.Service.Management.Contract
     [DataContract]
     public class CreditCardSubmitResult
     {
-        [DataMember] public bool IsSuccess { get; set; } = default!;
+        [DataMember] public bool IsSuccess { get; set; }
     }
 }

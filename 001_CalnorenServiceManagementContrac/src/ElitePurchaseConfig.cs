@@ -11,19 +11,19 @@ namespace Calnoren.Service.Management.Contract
     [DataContract]
     public class ElitePurchaseConfig
     {
-        [DataMember] public Dictionary<string, string> Countries { get; set; } = default!;
-        [DataMember] public string Country { get; set; } = default!;
-        [DataMember] public string SubmitUrl { get; set; } = default!;
+        [DataMember] public Dictionary<string, string> Countries { get; set; }
+        [DataMember] public string Country { get; set; }
+        [DataMember] public string SubmitUrl { get; set; }
 
-        [DataMember] public int PaymentMethod { get; set; } = default!;
+        [DataMember] public int PaymentMethod { get; set; }
 
-        [DataMember] public int SelectedCreditCardPlan { get; set; } = default!;
-        [DataMember] public int SelectedPaypalPlan { get; set; } = default!;
+        [DataMember] public int SelectedCreditCardPlan { get; set; }
+        [DataMember] public int SelectedPaypalPlan { get; set; }
 
         [DataMember] public int Platform { get; set; }
 
-        [DataMember] public Dictionary<int, ElitePurchasePlan> CreditCardPlans { get; set; } = default!;
+        [DataMember] public Dictionary<int, ElitePurchasePlan> CreditCardPlans { get; set; }
 
-        [DataMember] public Dictionary<int, ElitePurchasePlan> PaypalPlans { get; set; } = default!;
+        [DataMember] public Dictionary<int, ElitePurchasePlan> PaypalPlans { get; set; }
     }
 }

@@ -9,17 +9,17 @@ namespace Calnoren.Service.Management.Contract
     [DataContract]
     public class ElitePurchasePlan
     {
-        [DataMember] public int Bid { get; set; } = default!;
-        [DataMember] public int DurationMonths { get; set; } = default!;
-        [DataMember] public string DurationTitle { get; set; } = default!;
-        [DataMember] public bool IsBestPrice { get; set; } = default!;
-        [DataMember] public bool IsLifetime { get; set; } = default!;
-        [DataMember] public bool IsMostPopular { get; set; } = default!;
-        [DataMember] public string Link { get; set; } = default!;
-        [DataMember] public string Plan { get; set; } = default!;
-        [DataMember] public string PricePerMonth { get; set; } = default!;
-        [DataMember] public string PriceTotal { get; set; } = default!;
-        [DataMember] public string PriceTotalHelperText { get; set; } = default!;
-        [DataMember] public string SavePerecent { get; set; } = default!;
+        [DataMember] public int Bid { get; set; }
+        [DataMember] public int DurationMonths { get; set; }
+        [DataMember] public string DurationTitle { get; set; }
+        [DataMember] public bool IsBestPrice { get; set; }
+        [DataMember] public bool IsLifetime { get; set; }
+        [DataMember] public bool IsMostPopular { get; set; }
+        [DataMember] public string Link { get; set; }
+        [DataMember] public string Plan { get; set; }
+        [DataMember] public string PricePerMonth { get; set; }
+        [DataMember] public string PriceTotal { get; set; }
+        [DataMember] public string PriceTotalHelperText { get; set; }
+        [DataMember] public string SavePerecent { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace Calnoren.Service.Management.Contract
     public class ManagementOperationStatus
     {
         [DataMember] public Guid Id { get; set; } = Guid.NewGuid();
-        [DataMember] public bool IsError { get; set; } = default!;
+        [DataMember] public bool IsError { get; set; }
         [DataMember] public string ErrorText { get; set; } = string.Empty;
     }
 }

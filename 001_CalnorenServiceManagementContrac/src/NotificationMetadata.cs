@@ -11,8 +11,8 @@ namespace Calnoren.Service.Management.Contract
         public bool Center { get; set; }
         public int Width { get; set; }
         public int Height { get; set; }
-        public string Position { get; set; } = default!;
-        public string MessageId { get; set; } = default!;
-        public string Uri { get; set; } = default!;
+        public string Position { get; set; }
+        public string MessageId { get; set; }
+        public string Uri { get; set; }
     }
 }

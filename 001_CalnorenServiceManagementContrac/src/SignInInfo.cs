@@ -8,7 +8,7 @@ namespace Calnoren.Service.Management.Contract
     [DataContract]
     public class SignInInfo
     {
-        [DataMember] public string Username { get; set; } = default!;
-        [DataMember] public string Password { get; set; } = default!;
+        [DataMember] public string Username { get; set; }
+        [DataMember] public string Password { get; set; }
     }
 }
