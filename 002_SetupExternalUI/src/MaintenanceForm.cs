@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Setup.ExternalUI
 {
     /// <summary>
-    /// Install/Modify setup's form.
+    /// Uninstall/Repair setup's form.
     /// </summary>
     public partial class MaintenanceForm : Form
     {

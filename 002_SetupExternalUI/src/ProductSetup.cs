@@ -83,7 +83,7 @@ namespace Setup.ExternalUI
         public string HTML_CALNOREN_PROGRESS_OFFLINE_PAGE_URL { get { return HTML_URL_PREFIX + HTML_DIR_OUT_PATH + "/slider/index.html"; } }
 
         /// <summary>
-        /// Actual url to calnoren finis page
+        /// Actual url to calnoren finish page
         /// </summary>
         public string HTML_CALNOREN_FINISH_PAGE_URL { get { return HTML_URL_PREFIX + HTML_DIR_OUT_PATH + "/CalnorenFinishPage.html"; } }
 
@@ -123,7 +123,7 @@ namespace Setup.ExternalUI
         #endregion
 
         /// <summary>
-        /// UI actions must be performed using thhis method.
+        /// UI actions must be performed using this method.
         /// </summary>
         public Action<Action> InUiThread = delegate(Action action)
         {
@@ -464,7 +464,7 @@ namespace Setup.ExternalUI
         }
 
         /// <summary>
-        /// Fired when bundle planned for forward compability.
+        /// Fired when bundle planned for forward compatibility.
         /// </summary>
         private void Bootstrapper_DetectForwardCompatibleBundle(object sender, DetectForwardCompatibleBundleEventArgs e)
         {

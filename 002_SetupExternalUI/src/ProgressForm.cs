@@ -5,7 +5,7 @@ using Microsoft.Tools.WindowsInstallerXml.Bootstrapper;
 namespace Setup.ExternalUI
 {
     /// <summary>
-    /// Install/Modify setup's form.
+    /// Setup's progress form.
     /// </summary>
     public partial class ProgressForm : Form
     {
